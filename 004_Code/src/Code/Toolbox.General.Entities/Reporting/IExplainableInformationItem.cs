@@ -1,0 +1,7 @@
+namespace Toolbox.General.Reporting
+{
+    public interface IExplainableInformationItem : IInformationItem
+    {
+        string Editor { get; }
+    }
+}

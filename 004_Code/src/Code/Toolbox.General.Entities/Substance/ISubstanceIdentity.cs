@@ -1,0 +1,9 @@
+using System;
+
+namespace Toolbox.General.Substance
+{
+    public interface ISubstanceIdentity
+    {
+        Guid Hash { get; }
+    }
+}

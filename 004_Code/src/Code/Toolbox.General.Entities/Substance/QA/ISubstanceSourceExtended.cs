@@ -1,0 +1,7 @@
+namespace Toolbox.General.Substance.QA
+{
+    public interface ISubstanceSourceExtended : ISubstanceSource
+    {
+        SubstanceSourceType SourceType { get; }
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+
+namespace Toolbox.General.Predictions
+{
+    [Serializable]
+    public enum ToolboxPredictionApproach
+    {
+        ReadAcross,
+        TrendAnalysis,
+        RegressionQsar,
+        ExternalQsar,
+        IndependentMoa,
+        SimilarMoa
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Toolbox.General.Server
+{
+    public interface IChem
+    {
+        Guid Id { get; }
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace Toolbox.General.Predictions
+{
+    [Serializable]
+    public enum TrendAnalysisType
+    {
+        Linear = 0,
+        Quadratic = 1
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+using Toolbox.Declarations.Data;
+using Toolbox.General.Interfaces;
+
+namespace Toolbox.General.Data
+{
+    [Serializable]
+    public class ToolboxPredictionData : ToolboxData, IToolboxPredictionData
+    {
+        protected ToolboxPredictionData() : base() { }
+
+        public ToolboxPredictionData(IToolboxPredictionData other) : base((IData)other)
+        {
+            _containsPrivateData = other.ContainsPrivateData;
+        }
+
+        private bool _containsPrivateData;
+        
+        public bool ContainsPrivateData
+        {
+            get { return _containsPrivateData; }
+            set { _containsPrivateData = value; }
+        }
+    }
+}

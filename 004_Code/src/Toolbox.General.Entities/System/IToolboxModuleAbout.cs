@@ -1,0 +1,13 @@
+namespace Toolbox.General.System
+{
+    public interface IToolboxModuleAbout
+    {
+        string Donator { get; }
+
+        string Description { get; }
+
+        string Author { get; }
+
+        string Version { get; }
+    }
+}

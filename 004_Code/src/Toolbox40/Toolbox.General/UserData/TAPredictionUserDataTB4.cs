@@ -1,0 +1,32 @@
+using System;
+using Newtonsoft.Json;
+using Toolbox.Declarations.Objects.Qsars;
+
+namespace Toolbox.General.UserData
+{
+	/// <summary>
+	///     Represents the user data for a <see cref="PredictionResult" />.
+	/// </summary>
+	[Serializable]
+	public class TAPredictionUserDataTB4 : PredictionUserDataTB4
+	{
+		public TAPredictionUserDataTB4()
+		{
+		}
+
+        /// <summary>
+        /// Creates a deep clone.
+        /// </summary>
+		public TAPredictionUserDataTB4(PredictionUserDataTB4 other) : base(other)
+		{
+		}
+
+		/// <summary>
+		///    Covariant clone
+		/// </summary>
+		public override object Clone()
+		{
+			return new TAPredictionUserDataTB4(this);
+		}
+	}
+}

@@ -1,0 +1,15 @@
+using System;
+using System.Collections.Generic;
+using RENDALOR.Tools.Collection;
+
+namespace Toolbox.General.ChemId
+{
+    public interface IChemicalNames : IEquatable<IChemicalNames>
+    {
+        string ChemicalName { get; }
+        string IupacName { get; }
+        IEnumerable<string> Synonims { get; }
+
+        IEnumerable<string> AllNames { get; }
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Toolbox.General.Metadata
+{
+    public interface IMultiValueStringMetaData : IStringMetaData
+    {
+        IReadOnlyList<string> Values  { get; }
+    }
+}

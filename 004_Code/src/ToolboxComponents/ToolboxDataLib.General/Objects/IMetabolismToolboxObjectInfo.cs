@@ -1,0 +1,10 @@
+using Toolbox.Declarations.Objects;
+
+namespace Toolbox.General.Objects
+{
+    public interface IMetabolismToolboxObjectInfo : IToolboxObjectInfo, IToolboxObjectId
+    {
+        bool IsObserved { get; }
+        string ProductName { get; }
+    }
+}

@@ -1,0 +1,11 @@
+using Toolbox.Declarations.Objects;
+using Toolbox.General.Substance.QA;
+
+namespace Toolbox.General.Objects
+{
+    public interface IToolboxSourceObjectInfo : IToolboxObjectInfo, IToolboxObjectId
+    {
+        SubstanceSourceQaFlag QaFlag { get; }
+        bool IsInventory { get; }
+    }
+}

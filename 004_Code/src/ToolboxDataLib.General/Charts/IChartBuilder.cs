@@ -1,0 +1,7 @@
+namespace Toolbox.General.Charts
+{
+    public interface IChartBuilder
+    {
+        IAbstractChart CreateChart(IChartDescriptor descr);
+    }
+}

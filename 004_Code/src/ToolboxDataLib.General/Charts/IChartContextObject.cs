@@ -1,0 +1,7 @@
+namespace Toolbox.General.Charts
+{
+    public interface IChartContextObject
+    {
+        int ContextId { get; set; }
+    }
+}

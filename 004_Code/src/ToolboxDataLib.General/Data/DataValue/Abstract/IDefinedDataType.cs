@@ -1,0 +1,7 @@
+namespace Toolbox.General.Data
+{
+	public interface IDefinedDataType
+	{
+		DataType DataType { get; }
+	}
+}

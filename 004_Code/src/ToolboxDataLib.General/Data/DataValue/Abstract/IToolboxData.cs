@@ -1,0 +1,7 @@
+namespace Toolbox.General.Data
+{
+	public interface IToolboxPredictionData : IData
+	{
+		bool ContainsPrivateData { get; }
+	}
+}

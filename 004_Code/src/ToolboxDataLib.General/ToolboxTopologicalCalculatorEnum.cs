@@ -1,0 +1,23 @@
+namespace Toolbox.General
+{
+    public enum ToolboxTopologicalCalculatorEnum
+    {
+        NumberOfAromaticBonds = 1,
+
+        NumberOfCyclicBonds,
+
+        NumberOfDoubleBonds,
+
+        NumberOfHeavyAtoms,
+
+        NumberOfNitroGroups,
+
+        NumberOfRings,
+
+        NumberOfSingleBondsAndH,
+
+        NumberOfSingleBonds,
+
+        NumberOfRelativeNAtoms
+    }
+}

@@ -1,0 +1,7 @@
+namespace RENDALOR.Toolbox.Qsars.Serialization.Common
+{
+    public interface IQsarChemicalSetSerializable
+    {
+        QsarSetSerializable ChemicalSet { get; set; }
+    }
+}
