@@ -43,7 +43,25 @@ namespace Toolbox.Declarations.Data
     /// <summary>
     /// Defines closed ranges (less than equal to or greater than equal to) as opposed to open ranges ("lt" or "gt", respectively). The present qualifier will usually indicate that the values field holds two values defining the two end points of the range inclusively.
     /// </summary>
-    ClosedRange = 10
+    ClosedRange = 10,
+    /// <summary>
+    /// Value of a measurement
+    /// </summary>
+    MeasuredValue = 2,
+    /// <summary>
+    /// Parameter outside of the range between min and max
+    /// </summary>
+    ParameterOutsideMinMax = 11,
+
+    Unknown = None,
+    NotAvailable = None,
+    Exact = Equal,
+    ParameterNotLimited = Equal,
+    ParameterBetweenMinMax = ClosedRange,
+    ParameterBelowMin = Lower,
+    ParameterBelowOrEqualMin = LessOrEqual,
+    ParameterAboveMin = Greater,
+    ParameterAboveOrEqualMin = GreaterOrEqual
   }
 
 }

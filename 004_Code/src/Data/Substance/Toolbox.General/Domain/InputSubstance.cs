@@ -138,7 +138,7 @@ namespace Toolbox.General.Substance
                     return SubstanceType.Polymer;
 
                 case InputSubstanceType.Uvcb:
-                    return SubstanceType.NaturalProductDerivative;
+                    return SubstanceType.Uvcb;
 
                 case InputSubstanceType.Other:
                     return SubstanceType.Other;
