@@ -56,7 +56,7 @@ namespace Toolbox.Declarations.Objects.Profiling
       var accounting = new Dictionary<string, int>();
       var differentiatingIndexLists = splitCategoryIndex.Select((c, ind) => new SplitCategoryIndex(TakeLast(c, 1), ind, accounting)).ToList();
 
-      for (int i = 2; i < maxLevel; i++)
+      for (int i = 2; i <= maxLevel; i++)
       {
         // check, if a differentiating index list is shared
         var shared = accounting.Where(kvp => kvp.Value > 1).ToList();
@@ -142,7 +142,7 @@ namespace Toolbox.Declarations.Objects.Profiling
     /// <returns>A list of the categories that remain.</returns>
     public static IReadOnlyList<string> StripLowerLevelProfilingResults(IReadOnlyList<string> profilingResults)
     {
-      return profilingResults.Where(item => !profilingResults.Any(lessernode => lessernode.Length < item.Length && (item + HierarchicalCategorySeparator).StartsWith(lessernode))).ToList();
+      return profilingResults.Where(item => !profilingResults.Any(lessernode => lessernode.Length < item.Length && item.StartsWith(lessernode + HierarchicalCategorySeparator))).ToList();
     }
 
   }
