@@ -15,7 +15,7 @@ namespace Toolbox.General.Data
 {
     public static class ToolboxGeneralDataTools
     {
-        public static bool IsContinuousData(DataValueType dataType)
+        public static bool IsContinuousData(this DataValueType dataType)
         {
             return dataType == DataValueType.Continuous || dataType == default(DataValueType);
         }
@@ -27,7 +27,7 @@ namespace Toolbox.General.Data
         }
 
 
-        public static bool IsCategoricalData(IUnitInfo unit)
+        public static bool IsCategoricalData(this IUnitInfo unit)
         {
             return unit != null && unit.Family as IQualitativeFamily != null;
         }

@@ -6,7 +6,6 @@ using System.Linq;
 using Toolbox.Declarations;
 using Toolbox.Declarations.Chemical;
 using Toolbox.Declarations.Data;
-using Toolbox.Jalsaro.Types;
 
 
 namespace Toolbox.General.Substance.Connectivity

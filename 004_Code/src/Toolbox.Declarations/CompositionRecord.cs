@@ -3,7 +3,6 @@ using System.Text;
 using RENDALOR.Tools.IDNumbers;
 using Toolbox.Declarations;
 using Toolbox.Declarations.Data;
-using Toolbox.Jalsaro.Types;
 
 namespace Toolbox.General.Substance.Connectivity
 {

@@ -3,14 +3,11 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using RENDALOR.UoM.Interfaces;
-using RENDALOR.UoM.Options;
 using Newtonsoft.Json;
 using Toolbox.Declarations;
 using Toolbox.Declarations.Data;
-using Toolbox.General.Algebra;
 using Toolbox.General.Data;
 using Toolbox.General.EndpointTree;
-using Toolbox.General.IO;
 using Toolbox.General.Metadata;
 
 namespace Toolbox.General.Helper

@@ -1,5 +1,3 @@
-using Toolbox.Declarations.ML;
-using Toolbox.Declarations.Substances;
 
 namespace Toolbox.General.Predictions
 {

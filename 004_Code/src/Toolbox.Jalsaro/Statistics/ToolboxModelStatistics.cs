@@ -1,5 +1,4 @@
 using System;
-using Toolbox.Declarations.Statistics;
 
 namespace Toolbox.General.Statistics
 {

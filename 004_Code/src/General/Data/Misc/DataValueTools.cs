@@ -1,14 +1,11 @@
 using System;
 using System.Collections.Generic;
-using Toolbox.Declarations.Interfaces;
 using Toolbox.Declarations.Data;
 using RENDALOR.UoM.Interfaces;
 using RENDALOR.UoM.Interfaces.SmoothConvert;
 using Toolbox.General.Metadata;
-using Toolbox.Declarations.Reports;
 using Toolbox.General.Data;
 using Toolbox.General;
-using Toolbox.Declarations.Utils;
 
 namespace Toolbox.General.Data
 {

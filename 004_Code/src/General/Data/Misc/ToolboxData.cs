@@ -1,6 +1,5 @@
 using System;
 using Toolbox.Declarations.Data;
-using Toolbox.General.Interfaces;
 
 namespace Toolbox.General.Data
 {

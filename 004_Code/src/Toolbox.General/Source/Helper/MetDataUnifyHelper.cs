@@ -50,7 +50,7 @@ namespace Toolbox.General.Helper
            return str;
        }
 
-        public static string UnifyCaption(string str)
+        public static string UnifyCaption(this string str)
         {
             return str;
         }

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Drawing;
-using RENDALOR.Tools.Collection;
 using RENDALOR.UoM.Interfaces;
 using Toolbox.Declarations.Objects;
 using Toolbox.Declarations.Objects.Profiling;

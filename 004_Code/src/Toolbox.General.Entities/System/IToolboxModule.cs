@@ -1,0 +1,9 @@
+namespace Toolbox.General.System
+{
+    /// <summary>
+    /// Marks an interface of a Toolbox module
+    /// </summary>
+    public interface IToolboxModule
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace Toolbox.General.Metadata
+{
+    public interface IMetaData : INamedField, IEquatable<IMetaData>
+    {
+    }
+}
