@@ -1,0 +1,9 @@
+namespace Toolbox.Docking.Api.Control
+{
+	/// <summary>
+	/// Task of the host, running the work of an object
+	/// </summary>
+	public interface ITbWorkTask
+		{
+		}
+}

@@ -1,0 +1,10 @@
+using System;
+
+
+namespace Toolbox.Docking.Api.Data
+{
+	[Serializable]
+	public sealed class TbMetadata
+		{
+		}
+}

@@ -1,0 +1,6 @@
+namespace Toolbox.Docking.Api.Objects.Metabolism
+{
+	public interface ITbMetabolism
+		{
+		}
+}

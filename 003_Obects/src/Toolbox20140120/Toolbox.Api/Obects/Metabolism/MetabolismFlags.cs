@@ -1,0 +1,11 @@
+using System;
+
+
+namespace Toolbox.Docking.Api.Objects.Metabolism
+{
+	[Serializable]
+	[Flags]
+	public enum MetabolismFlags
+		{
+		}
+}

@@ -1,0 +1,6 @@
+namespace Toolbox.Docking.Api.Objects.Profiler
+{
+	public interface ITbProfiler
+		{
+		}
+}
