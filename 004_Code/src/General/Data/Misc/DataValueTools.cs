@@ -409,7 +409,7 @@ namespace Toolbox.General.Data
                 return Resource1.Data_NoUnit;
             if(data.Unit.Family is IQualitativeFamily)
                 return string.Empty;
-            if (data.IsValid())
+            if (!data.IsValid())
                 return Resource1.Data_NoValue;
             return string.Empty;
         }
