@@ -49,7 +49,13 @@ namespace Toolbox.General.Data
             if (Unit != null && MathOperationClass.ShouldSwapMinMax(Unit.Operations, otherUnit.Operations))
             {
                 Qualifier = Qualifier.GetReversedDataQualifier();
-                if (MinValue > MaxValue) SwapMinAndMax(true);
+                if (MinValue > MaxValue || (MinValue == null) != (MaxValue == null))
+                {
+                    SwapMinAndMax(true);
+                    var minQualifier = MinQualifier;
+                    MinQualifier = MaxQualifier.GetReversedDataQualifier();
+                    MaxQualifier = minQualifier.GetReversedDataQualifier();
+                }
                 else if (MinQualifier != DataQualifier.Unknown)
                 {
                     MaxQualifier = MinQualifier.GetReversedDataQualifier();

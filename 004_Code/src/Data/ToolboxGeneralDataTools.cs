@@ -360,7 +360,7 @@ namespace Toolbox.General.Data
             }
 
             if (!dataB.IsValid())
-                return 0;
+                return 1;
 
             IData convB = dataB.ConvertTo(dataA.Unit, "");
 
