@@ -143,14 +143,14 @@ namespace Toolbox.General.Extensions
                 PathTreeNode rootNode = query.DataPath[0];
                 while (rootNode.Children.All(x => x.GetType() != typeof(EndpointTreeNode)))
                 {
-                    // We are not there yet
-                    path.Add(rootNode.Name);
-
                     if (!rootNode.Children.Any())
                     {
                         // we are there but without errors
                         break;
                     }
+
+                    // We are not there yet
+                    path.Add(rootNode.Name);
 
                     rootNode = rootNode.Children[0];
                 }
