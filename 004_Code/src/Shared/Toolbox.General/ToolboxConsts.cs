@@ -181,7 +181,7 @@ namespace Toolbox.General
             get
             {
                 var endpointName = "Agatha_IWcfRequestProcessor";
-                var cs = WebConfigurationManager.GetSection("system.serviceModel/client") as ClientSection;
+                var cs = ConfigurationManager.GetSection("system.serviceModel/client") as ClientSection;
 
                 var endpoint = cs.Endpoints.Cast<ChannelEndpointElement>().Where(x => x.Name == endpointName).
                     FirstOrDefault();
@@ -207,7 +207,7 @@ namespace Toolbox.General
             get
             {
                 var endpointName = "Agatha_IWcfRequestProcessor";
-                var cs = WebConfigurationManager.GetSection("system.serviceModel/client") as ClientSection;
+                var cs = ConfigurationManager.GetSection("system.serviceModel/client") as ClientSection;
 
                 var endpoint = cs.Endpoints.Cast<ChannelEndpointElement>().Where(x => x.Name == endpointName).
                     FirstOrDefault();
@@ -230,7 +230,7 @@ namespace Toolbox.General
         private static string GetNamedPipeAddress()
         {
             var endpointName = "Agatha_IWcfRequestProcessor_NamedPipes";
-            var cs = WebConfigurationManager.GetSection("system.serviceModel/client") as ClientSection;
+            var cs = ConfigurationManager.GetSection("system.serviceModel/client") as ClientSection;
 
             var endpoint = cs.Endpoints.Cast<ChannelEndpointElement>().Where(x => x.Name == endpointName).
                 FirstOrDefault();

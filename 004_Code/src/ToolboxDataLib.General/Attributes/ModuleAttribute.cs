@@ -24,7 +24,7 @@ namespace Toolbox.General.Attributes
 				return AllowMultipleImlementations ? foundImplementations >= 1 : foundImplementations == 1;
 			if (foundImplementations == 0) return true;
 			if (!AllowMultipleImlementations && foundImplementations == 1) return true;
-			return false;
+			return AllowMultipleImlementations;
 		}
 
 		private string LogicToString()

@@ -48,6 +48,12 @@ namespace Toolbox.General.UserData
 				StructureSimilarityJustification = other.StructureSimilarityJustification;
 				MechanisticSimilarityJustification = other.MechanisticSimilarityJustification;
 				SummaryJustificationFreeText = other.SummaryJustificationFreeText;
+				ExperimenatalDataJustification = other.ExperimenatalDataJustification;
+				PhysicochemicalSimilarityComments = other.PhysicochemicalSimilarityComments;
+				StructureSimilarityComments = other.StructureSimilarityComments;
+				MechanisticSimilarityComments = other.MechanisticSimilarityComments;
+				AdditionalEndpointsComments = other.AdditionalEndpointsComments;
+				AdditionalComments = other.AdditionalComments;
 			}
 		}
 
