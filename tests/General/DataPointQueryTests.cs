@@ -41,6 +41,14 @@ namespace Toolbox.Tests.General
     }
 
     [Fact]
+    public void MeasuredValueQualifierComesBack()
+    {
+      var back = Position("Ecotox", "LC50", DataQualifier.MeasuredValue).ToDataPointQuery().ToDataMatrixPosition();
+
+      Assert.Equal(DataQualifier.MeasuredValue, back.Description.ValueDescription["Concentration"].MinQualifier);
+    }
+
+    [Fact]
     public void PathWithoutEndpointComesBackUnchanged()
     {
       var position = new Designation("Ecotox#Aquatic", new Dictionary<string, string>());

@@ -33,6 +33,8 @@ namespace Toolbox.General.Extensions
                     return DataQualifier.ParameterOutsideMinMax;
                 case QualifierType.Unknown:
                     return DataQualifier.Unknown;
+                case QualifierType.MeasuredValue:
+                    return DataQualifier.MeasuredValue;
             }
             throw new InvalidOperationException("Unexpexted QualifierType value");
         }
