@@ -1,6 +1,6 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
+using System.Windows;
 using RENDALOR.Toolbox.Interfaces.Predictions;
 using RENDALOR.Toolbox.Interfaces.Predictions.Specific;
 using RENDALOR.Toolbox.Predictions.Specific;
@@ -16,13 +16,8 @@ namespace Toolbox.Tests.Implementation
 
     private static readonly IReportExplainItem A = new ReportExplainTextItem("a"), B = new ReportExplainTextItem("b"), C = new ReportExplainTextItem("c");
 
-    // The test project does not reference WindowsBase (System.Windows.Rect of the merged regions): Rect and the table are made by reflection.
-    private static readonly Type Rect = Type.GetType("System.Windows.Rect, WindowsBase, Version=4.0.0.0, Culture=neutral, PublicKeyToken=31bf3856ad364e35", true);
-
-    private static IReportTable Table(IList merges = null) => (IReportTable)Activator.CreateInstance(typeof(ReportExplainTableItem), 1, 0, 2,
+    private static IReportTable Table(List<Rect> merges = null) => new ReportExplainTableItem(1, 0, 2,
       new List<List<IReportExplainItem>> { new List<IReportExplainItem> { A, B }, new List<IReportExplainItem> { C } }, merges);
-
-    private static IList MergedRegions(IReportTable table) => (IList)typeof(IReportTable).GetProperty("MergedRegions").GetValue(table);
 
     [Fact]
     public void TextItemCarriesItsFormattingAndSize()
@@ -52,15 +47,14 @@ namespace Toolbox.Tests.Implementation
     [Fact]
     public void TableGivesItsCellsSizesAndMergedRegions()
     {
-      var merges = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(Rect));
-      merges.Add(Activator.CreateInstance(Rect, 0.0, 0.0, 2.0, 1.0));
+      var merges = new List<Rect> { new Rect(0, 0, 2, 1) };
       var table = Table(merges);
 
       Assert.Same(B, table.Cell(0, 1));
       Assert.Same(C, table.Cell(1, 0));
       Assert.Equal(new[] { 2, 2, 1, 0 }, new[] { table.RowCount, table.ColumnCount, table.HeaderRowsCount, table.HeaderColumnsCount });
-      Assert.Same(merges, MergedRegions(table));
-      Assert.Empty(MergedRegions(Table()));
+      Assert.Same(merges, table.MergedRegions);
+      Assert.Empty(Table().MergedRegions);
     }
 
     [Theory]
