@@ -54,7 +54,7 @@ namespace Toolbox.Tests.General
       var position = new Designation("Ecotox#Aquatic", new Dictionary<string, string>());
 
       Assert.Equal("Ecotox#Aquatic", position.ToDataPointQuery().ToDataMatrixPosition().ToString());
-      Assert.Equal(0, new DataPointQuery().ToDataMatrixPosition().RigidPath.Count);
+      Assert.Empty(new DataPointQuery().ToDataMatrixPosition().RigidPath);
     }
 
     [Fact]
