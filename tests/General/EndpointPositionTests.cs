@@ -63,6 +63,17 @@ namespace Toolbox.Tests.General
       Assert.Equal(@"Ecotox#Aquatic\Endpoint=LC50\Species=Daphnia <OR> Fish\Duration=5 d", back.ToString());
     }
 
+    [Fact]
+    public void DurationsMergedIntoARangeShowAsRef17Text()
+    {
+      var d = new Description();
+      d.AddNumeicalMetaData("Duration", new ToolboxData(28, DataQualifier.Exact, UnitOperations.FamilyGroup.Unit("d")));
+      d.AddNumeicalMetaData("Duration", new ToolboxData(90, DataQualifier.Exact, UnitOperations.FamilyGroup.Unit("d")));
+      var position = new Designation(new[] { "Human health", "Repeated dose" }, d);
+
+      Assert.Equal("Human health#Repeated dose#[v]Duration:28.0-90.0 d", position.ToREF17());
+    }
+
     [Theory]
     [InlineData("A#[v]Duration:<2 h", "A\\Duration=2 h")]
     [InlineData("A#[v]Duration:two h", null)]

@@ -350,7 +350,7 @@ namespace Toolbox.General.Data
                 return dataPoint.DataPointText(fo, "", out var _);//could not find unit
 
             var s = dataPoint.ConvertTo(u) as IData;
-            var value = s.Value.Value;
+            var value = (s.Value ?? s.MinValue ?? s.MaxValue).Value;
 
             //other conversions
 
