@@ -41,6 +41,15 @@ namespace Toolbox.Tests.General
     }
 
     [Fact]
+    public void EachOfSeveralEndpointsIsRestrictedToTheSources()
+    {
+      var query = Position("Ecotox#Aquatic#Algae", "EC50 <OR> NOEC").ToDataPointQuery(sources: new[] { "ECOTOX" });
+
+      var endpoints = query.DataPath.Single().Children.Single().Children.Single().Children;
+      Assert.Equal(new[] { "EC50 > ECOTOX", "NOEC > ECOTOX" }, endpoints.Select(e => e.Name + " > " + e.Children.Single().Name));
+    }
+
+    [Fact]
     public void MeasuredValueQualifierComesBack()
     {
       var back = Position("Ecotox", "LC50", DataQualifier.MeasuredValue).ToDataPointQuery().ToDataMatrixPosition();

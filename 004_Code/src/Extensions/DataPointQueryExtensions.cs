@@ -262,7 +262,8 @@ namespace Toolbox.General.Extensions
 
                     // go for the datasource
                     if (sources != null) 
-                        foreach (var source in sources) softEndpointNode.Children.Add(new DatabaseTreeNode(source));
+                        foreach (var endpointNode in previous.Children.OfType<EndpointTreeNode>())
+                            foreach (var source in sources) endpointNode.Children.Add(new DatabaseTreeNode(source));
                 }
                 else
                 {
