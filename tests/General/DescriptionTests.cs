@@ -46,8 +46,9 @@ namespace Toolbox.Tests.General
       d.AddStringMatadata("Species", new[] { "Fish", "Daphnia" });
       d.AddStringMatadata("Sex", new[] { "male" });
       d.AddStringMatadata("Strain", "TA98 <OR> TA100");
+      d.AddStringMatadata("Route", new[] { "Oral <OR> Dermal" });
 
-      Assert.Equal("Species=Daphnia <OR> Fish#Sex=male#Strain=TA100 <OR> TA98", d.ToString());
+      Assert.Equal("Species=Daphnia <OR> Fish#Sex=male#Strain=TA100 <OR> TA98#Route=Dermal <OR> Oral", d.ToString());
     }
 
     [Fact]

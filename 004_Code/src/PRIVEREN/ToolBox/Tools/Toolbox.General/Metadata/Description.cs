@@ -389,7 +389,10 @@ namespace Toolbox.General.Metadata
                 var values = metadatavalues as string[] ?? metadatavalues.ToArray();
                 if (!values.Any()) return;
                 if (values.Length == 1)
+                {
                     AddStringMatadata(metadataLabel, values[0]);
+                    return;
+                }
                 var text = new MultiValueStringMetaData(metadataLabel, values);
                 AddStringMatadata(text);
             }
