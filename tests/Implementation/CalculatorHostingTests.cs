@@ -114,8 +114,10 @@ namespace Toolbox.Tests.Implementation
     public void ObjectWithCreateErrorsFailsInit()
     {
       var factory = new TbObjectCalculatorFactory(new CarbonLogKowCalculator(createError: "data file missing"));
+      var errors = new List<string>();
 
-      Assert.False(factory.InitFactory(new List<string>(), new InitTask()));
+      Assert.False(factory.InitFactory(errors, new InitTask()));
+      Assert.Equal(new[] { "data file missing" }, errors);
     }
 
     [Fact]

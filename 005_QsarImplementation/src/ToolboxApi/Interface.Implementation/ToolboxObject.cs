@@ -60,6 +60,8 @@ namespace RENDALOR.Toolbox
         /// </returns>
         public virtual bool Initialize(IList<string> errorLog, IInitTask initTask)
         {
+            if (_createErrors != null)
+                foreach (var err in _createErrors) errorLog.Add(err);
             return _createErrors == null;
         }
 
