@@ -21,6 +21,17 @@ namespace Toolbox.Tests.General
 
       Assert.Equal(1.5, result.Value.Value, 10);
       Assert.Equal("g/L", result.Unit.Unit);
+      var molar = new StructureUnit();
+      new UnitFamily("Molar", "MOLAR", DataValueType.Continuous, molar);
+      Assert.Equal(45, ToolboxGeneralDataTools.AggregateData(new[] { Data(30, "g/L"), new ScalarData(2, molar) }, DataAggregationType.ArithmeticMean, "C=O").Value);
+    }
+
+    /// <summary>mol/L that converts only with the structure's molecular weight (30 g/mol for formaldehyde, C=O).</summary>
+    class StructureUnit : UnitInfo, IUnitInfo
+    {
+      public StructureUnit() : base("mol/L") { }
+
+      public new double? ConvertTo(double? value, IUnitInfo toUnit, string structure = "") => structure == "C=O" ? value * 30 : null;
     }
 
     [Theory]

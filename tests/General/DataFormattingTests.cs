@@ -97,6 +97,7 @@ namespace Toolbox.Tests.General
       var fo = Options();
 
       Assert.Equal("n/a", DataValueTools.GetMinMaxString(null, new ScalarData(1, U("h")), "n/a", fo));
+      Assert.Equal("n/a", DataValueTools.GetMinMaxString(new ScalarData(1, U("h")), null, "n/a", fo));
       Assert.Equal("5.00", DataValueTools.GetMinMaxString(new ScalarData(5, U("h")), new ScalarData(5, U("h")), "n/a", fo));
       Assert.Equal("1.00 - 10.0", DataValueTools.GetMinMaxString(new ScalarData(1, U("h")), new ScalarData(10, U("h")), "n/a", fo));
     }

@@ -47,6 +47,10 @@ namespace Toolbox.Tests.General
 
       var endpoints = query.DataPath.Single().Children.Single().Children.Single().Children;
       Assert.Equal(new[] { "EC50 > ECOTOX", "NOEC > ECOTOX" }, endpoints.Select(e => e.Name + " > " + e.Children.Single().Name));
+      var endpoint = new Description();
+      endpoint.AddStringMatadata("Endpoint", "EC50");
+      var withoutPath = new Designation(new string[0], endpoint).ToDataPointQuery(sources: new[] { "ECOTOX" });
+      Assert.Equal("EC50 > ECOTOX", withoutPath.DataPath.Single().Name + " > " + withoutPath.DataPath.Single().Children.Single().Name);
     }
 
     [Fact]

@@ -111,7 +111,7 @@ namespace Toolbox.Tests.General
     {
       Assert.Equal(100000, SubstanceSourceQaFlag.High.Weight());
       Assert.Equal("None QA", SubstanceSourceQaFlag.None.ExplainSourceQA());
-      SubstanceSourceQaFlag.None.FromWeight(1);
+      Assert.Equal(SubstanceSourceQaFlag.Distribute, SubstanceSourceQaFlag.None.FromWeight(1));
       Assert.Throws<ArgumentException>(() => SubstanceSourceQaFlag.None.FromWeight(2));
       Assert.Throws<ArgumentOutOfRangeException>(() => ((SubstanceSourceQaFlag)2).ExplainSourceQA());
     }

@@ -50,6 +50,7 @@ namespace Toolbox.Tests.General
       Assert.Equal(new CityHash(128).ComputeHashGuid(expected), substance.HashComposition);
       Assert.Equal(4, substance.ComponentsCount);
       Assert.Equal(new[] { "O", "CCO", "[Na+].[Cl-]", "CO" }, composition.AllComponents.Select(r => r.Component.Smiles));
+      Assert.Equal(new[] { "%", "", "", "%" }, composition.AllComponents.Select(r => r.UnitAsText));
     }
 
     [Theory]
@@ -62,7 +63,10 @@ namespace Toolbox.Tests.General
       ids.AddIntId("EINECS", 2000018);
       ids.SetCas(50000);
       ids.AddIntId("EC", null);
-      ids.AddStringId("InChIKey", "WSFSSNUMVMOOMR");
+      ids.AddStringId("InChIKey", "old key");
+      var merged = new IDCollection();
+      merged.AddStringId("InChIKey", "WSFSSNUMVMOOMR");
+      ids.Add(merged);
 
       Assert.Equal(expected, ids.ToText("; ", limit, skip == null ? new string[0] : new[] { skip }));
       Assert.Equal(50000, ids.Cas.Value);

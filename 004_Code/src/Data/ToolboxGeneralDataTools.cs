@@ -523,9 +523,9 @@ namespace Toolbox.General.Data
         public static IScalarData AggregateData(IReadOnlyList<IScalarData> entryData, DataAggregationType? aggregationType, string smiles = "")
         {            
             if (IsContinuousData(entryData[0].Unit))
-                return AggregateContinuousData(entryData, entryData[0].Unit, aggregationType, "");
+                return AggregateContinuousData(entryData, entryData[0].Unit, aggregationType, smiles);
             else
-                return AggregateCategoricalData(entryData, entryData[0].Unit.Family as IQualitativeFamily, aggregationType, "");
+                return AggregateCategoricalData(entryData, entryData[0].Unit.Family as IQualitativeFamily, aggregationType, smiles);
         }
 
 

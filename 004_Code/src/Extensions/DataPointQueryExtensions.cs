@@ -251,18 +251,18 @@ namespace Toolbox.General.Extensions
                         foreach (var v in mvs.Values)
                         {
                             softEndpointNode = new EndpointTreeNode(v);
-                            previous.Children.Add(softEndpointNode);
+                            (previous?.Children ?? RigidNodes).Add(softEndpointNode);
                         }
                     }
                     else
                     {
                         softEndpointNode = new EndpointTreeNode(meta.Value);
-                        previous.Children.Add(softEndpointNode);
+                        (previous?.Children ?? RigidNodes).Add(softEndpointNode);
                     }
 
                     // go for the datasource
                     if (sources != null) 
-                        foreach (var endpointNode in previous.Children.OfType<EndpointTreeNode>())
+                        foreach (var endpointNode in (previous?.Children ?? RigidNodes).OfType<EndpointTreeNode>())
                             foreach (var source in sources) endpointNode.Children.Add(new DatabaseTreeNode(source));
                 }
                 else

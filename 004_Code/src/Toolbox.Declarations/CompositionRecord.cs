@@ -44,7 +44,7 @@ namespace Toolbox.General.Substance.Connectivity
         {
             get 
             { 
-                return UnitTypical is string ? (String)Convert.ChangeType(UnitTypical, typeof(String)) : UnitTypical.ToString(); 
+                return UnitTypical is string ? (String)Convert.ChangeType(UnitTypical, typeof(String)) : UnitTypical == null ? "" : UnitTypical.ToString(); 
             }
         }
 

@@ -144,7 +144,7 @@ namespace Toolbox.General.Data
         public static string GetMinMaxString(IScalarData min, IScalarData max, string notApplicableStr, IToolboxFormatOptions formatOptions)
         {
             //both bounds
-            if (min == null || !min.IsValid() || min.Value == null)
+            if (min == null || !min.IsValid() || min.Value == null || max == null || !max.IsValid() || max.Value == null)
                 return notApplicableStr;
 
             var minValue = FormatDouble(min.Value.Value, formatOptions);

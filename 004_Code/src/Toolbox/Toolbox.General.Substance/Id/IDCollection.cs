@@ -75,7 +75,7 @@ namespace Toolbox.General.Substance.Id
         {
             if (_stringIds == null)
                 _stringIds = new Dictionary<string, StringId>();
-            _stringIds.Add(idName, new StringId(idName, idValue));
+            _stringIds[idName] = new StringId(idName, idValue);
         }
 
         public void Add(IDCollection collection)

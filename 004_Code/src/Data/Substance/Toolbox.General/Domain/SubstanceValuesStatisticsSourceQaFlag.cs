@@ -30,11 +30,12 @@ namespace Toolbox.General.Substance.QA
             return (int) flag;
         }
 
-        public static void FromWeight(this SubstanceSourceQaFlag flag, int weight)
+        public static SubstanceSourceQaFlag FromWeight(this SubstanceSourceQaFlag flag, int weight)
         {
             flag = (SubstanceSourceQaFlag) weight;
             SubstanceSourceQaFlag[] values = (SubstanceSourceQaFlag[]) Enum.GetValues(typeof (SubstanceSourceQaFlag));
             if (!values.Contains(flag)) throw new ArgumentException();
+            return flag;
         }
 
         public static SubstanceSourceQaFlag ToSourceQaFlag(string flag)
