@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 using System.Xml;
 using RENDALOR.StructureMap;
@@ -86,6 +87,18 @@ namespace Toolbox.Tests.Implementation
     }
 
     [Fact]
+    public void StoredValueOfAnotherTypeIsRefused()
+    {
+      using (var stream = new MemoryStream())
+      {
+        new BinaryFormatter().Serialize(stream, new Version(1, 0));
+        var stored = new XmlValueDescription { new XmlValueMetaData { Name = "Version", MeasuredDataSerialized = Convert.ToBase64String(stream.ToArray()) } };
+
+        Assert.Throws<SerializationException>(() => stored.GetAsObjects());
+      }
+    }
+
+    [Fact]
     public void TrainingSetChemicalGivesOneItemPerEndpointValueAndDescriptor()
     {
       var xml = "<TrainingSet><Availability>public</Availability>" + Chemical("50-00-0",
@@ -114,6 +127,7 @@ namespace Toolbox.Tests.Implementation
       var item = Read<QsarTestSetSerializable>(xml).ChemicalSet.Single().ToApiChemicalWithData().Single();
 
       Assert.Equal(0, item.Cas);
+      Assert.Equal(0, Read<QsarTestSetSerializable>(xml.Replace("<Cas>123-45-6</Cas>", "")).ChemicalSet.Single().ToApiChemicalWithData().Single().Cas);
       Assert.Null(item.Endpoint.Data.Scalar.Value);
       Assert.Equal("High", item.Endpoint.Data.Scalar.Unit.Unit);
     }

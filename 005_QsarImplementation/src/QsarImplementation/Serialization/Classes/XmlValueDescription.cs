@@ -3,9 +3,12 @@ namespace RENDALOR.Toolbox.Qsars.Serialization.Common
     using System;
     using System.Collections.Generic;
     using System.IO;
+    using System.Reflection;
     using System.Runtime.Serialization;
     using System.Runtime.Serialization.Formatters.Binary;
 
+    using global::Toolbox.Declarations.Data;
+    using global::Toolbox.General.Data;
     using global::Toolbox.General.Metadata;
 
     [CollectionDataContract(Name = "ValueDescription", Namespace = "")]
@@ -42,7 +45,7 @@ namespace RENDALOR.Toolbox.Qsars.Serialization.Common
         public List<IDataMetaData> GetAsObjects()
         {
             List<IDataMetaData> retVal = new List<IDataMetaData>();
-            BinaryFormatter bf = new BinaryFormatter();
+            BinaryFormatter bf = new BinaryFormatter { Binder = new ValueMetaDataBinder() };
             foreach (XmlValueMetaData xmlValueMetaData in this)
             {
                 byte[] buffer = Convert.FromBase64String(xmlValueMetaData.MeasuredDataSerialized);
@@ -58,6 +61,22 @@ namespace RENDALOR.Toolbox.Qsars.Serialization.Common
                 }
             }
             return retVal;
+        }
+
+        /// <summary>
+        /// Lets the stored bytes make only the types that a serialized <see cref="MeasuredData"/> is made of.
+        /// </summary>
+        private sealed class ValueMetaDataBinder : SerializationBinder
+        {
+            private static readonly Type[] AllowedTypes = { typeof(MeasuredData), typeof(ToolboxData), typeof(DataQualifier), typeof(double?) };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                foreach (Type type in AllowedTypes)
+                    if (type.FullName == typeName && type.Assembly.GetName().Name == new AssemblyName(assemblyName).Name)
+                        return type;
+                throw new SerializationException("Stored value metadata holds a type that is not allowed: " + typeName);
+            }
         }
     }
 }

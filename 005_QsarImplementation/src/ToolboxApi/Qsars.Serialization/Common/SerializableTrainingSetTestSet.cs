@@ -318,7 +318,7 @@ namespace RENDALOR.Toolbox.Qsars.Serialization.Common
             List<ChemicalWithData> ret = new List<ChemicalWithData>();
 
             
-            string cas = this.Cas.Replace("-", string.Empty);
+            string cas = this.Cas?.Replace("-", string.Empty);
             if (!RENDALOR.Tools.IDNumbers.CasNumber.TryParse(cas, out int castest))
                 castest = 0;
 
