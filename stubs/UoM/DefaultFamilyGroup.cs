@@ -1,5 +1,5 @@
 // Stand-in for the maker's units-of-measure library (RENDALOR.UoM.Interfaces): the default family group that the
-// program's container hands out as IFamilyGroup, with only the families that the jobs of 004 and 005 need.
+// program's container hands out as IFamilyGroup, with only the families that the general library and QSARs use.
 using System.Collections.Generic;
 using System.Linq;
 
