@@ -72,8 +72,7 @@ namespace Toolbox.Declarations.Objects.Profiling
         }
       }
 
-      var r = differentiatingIndexLists.ToDictionary(key => allCategoriesContext[key.index], value => value.asString);
-      return r;
+      return differentiatingIndexLists.ToDictionary(key => allCategoriesContext[key.index], value => value.asString);
     }
 
     private static string RemoveLessInformativeHierarchy(string category, int size)
@@ -84,8 +83,7 @@ namespace Toolbox.Declarations.Objects.Profiling
         return null;
 
       var newSplit = splitCat.GetRange(splitCat.Count - size, size);
-      var newCat = string.Join(HierarchicalCategorySeparator, newSplit);
-      return newCat;
+      return string.Join(HierarchicalCategorySeparator, newSplit);
     }
 
 
@@ -125,8 +123,7 @@ namespace Toolbox.Declarations.Objects.Profiling
       var tmpResult = new List<string>();
       foreach (var item in profilingResults)
       {
-        var kvp = item;
-        var lowerProfiles = profilingResults.Where(r => r != kvp && r.StartsWith(kvp + HierarchicalCategorySeparator));
+        var lowerProfiles = profilingResults.Where(r => r != item && r.StartsWith(item + HierarchicalCategorySeparator));
         if (!lowerProfiles.Any())
           tmpResult.Add(item);
       }
