@@ -104,8 +104,8 @@ namespace Toolbox.Declarations.Objects.Profiling
                 dic = categories.ToDictionary(cat => cat, cat => RemoveLessInformativeHierarchy(cat, i));
                 splitCategory.Add(i, dic);
               }
-              var fky = dic.Select(kvp => kvp.Value).ToList().Count(s => s == splitCategory[i][category]);
-              if (fky == 1)
+              var matchCount = dic.Select(kvp => kvp.Value).ToList().Count(s => s == splitCategory[i][category]);
+              if (matchCount == 1)
                 return dic[category];
             }
             return category;
