@@ -72,8 +72,7 @@ namespace Toolbox.Declarations.Objects.Profiling
         }
       }
 
-      var r = differentiatingIndexLists.ToDictionary(key => allCategoriesContext[key.index], value => value.asString);
-      return r;
+      return differentiatingIndexLists.ToDictionary(key => allCategoriesContext[key.index], value => value.asString);
     }
 
     private static string RemoveLessInformativeHierarchy(string category, int size)
@@ -84,8 +83,7 @@ namespace Toolbox.Declarations.Objects.Profiling
         return null;
 
       var newSplit = splitCat.GetRange(splitCat.Count - size, size);
-      var newCat = string.Join(HierarchicalCategorySeparator, newSplit);
-      return newCat;
+      return string.Join(HierarchicalCategorySeparator, newSplit);
     }
 
 
@@ -106,8 +104,8 @@ namespace Toolbox.Declarations.Objects.Profiling
                 dic = categories.ToDictionary(cat => cat, cat => RemoveLessInformativeHierarchy(cat, i));
                 splitCategory.Add(i, dic);
               }
-              var fky = dic.Select(kvp => kvp.Value).ToList().Count(s => s == splitCategory[i][category]);
-              if (fky == 1)
+              var matchCount = dic.Select(kvp => kvp.Value).ToList().Count(s => s == splitCategory[i][category]);
+              if (matchCount == 1)
                 return dic[category];
             }
             return category;
@@ -125,8 +123,7 @@ namespace Toolbox.Declarations.Objects.Profiling
       var tmpResult = new List<string>();
       foreach (var item in profilingResults)
       {
-        var kvp = item;
-        var lowerProfiles = profilingResults.Where(r => r != kvp && r.StartsWith(kvp + HierarchicalCategorySeparator));
+        var lowerProfiles = profilingResults.Where(r => r != item && r.StartsWith(item + HierarchicalCategorySeparator));
         if (!lowerProfiles.Any())
           tmpResult.Add(item);
       }
