@@ -212,14 +212,14 @@ namespace Toolbox.General.Data
         /// <returns></returns>
         public static IScalarData ConvertCategoricalDataToNewScalarData(IScalarData data, IQualitativeFamily toFamily, string structure)
         {
-            int? newUnit = ConvertCategoricalDataToUnit(data, toFamily, structure);
+            int? unitIndex = ConvertCategoricalDataToUnit(data, toFamily, structure);
 
-            if (!newUnit.HasValue)
+            if (!unitIndex.HasValue)
                 return null;
 
-            IUnitInfo convertedUnit = toFamily.Units.Reverse().ToList()[newUnit.Value];
+            IUnitInfo convertedUnit = toFamily.Units.Reverse().ToList()[unitIndex.Value];
 
-            return new ScalarData(newUnit, convertedUnit);
+            return new ScalarData(unitIndex, convertedUnit);
         }
 
 
@@ -688,8 +688,8 @@ namespace Toolbox.General.Data
                     weightedSum += Math.Pow(filteredData[i] - mean.Value, 2);
                 weightedSum = Math.Sqrt(weightedSum / (summedWeight - 1));
 
-                double temp = Statistic.CumulativeDistribution_T_Inverse((1 + confLevel) / 2, (int)summedWeight - 1);
-                weightedSum = temp * weightedSum * Math.Sqrt((1 + 1 / summedWeight));
+                double tQuantile = Statistic.CumulativeDistribution_T_Inverse((1 + confLevel) / 2, (int)summedWeight - 1);
+                weightedSum = tQuantile * weightedSum * Math.Sqrt((1 + 1 / summedWeight));
 
                 min = mean - weightedSum;
                 max = mean + weightedSum;
@@ -858,12 +858,12 @@ namespace Toolbox.General.Data
                         return topCountGroups.First().First();
                     }
 
-                    List<Tuple<double, int>> dataIG = new List<Tuple<double, int>>();
+                    List<Tuple<double, int>> dataWithIndexW = new List<Tuple<double, int>>();
                     for (int i = 0; i < filteredData.Count; i++)
-                        dataIG.Add(new Tuple<double, int>(filteredData[i], i));
+                        dataWithIndexW.Add(new Tuple<double, int>(filteredData[i], i));
 
 
-                    var groupedDataW = dataIG.GroupBy(vi => vi.Item1, vi => vi, doubleComparer).OrderByDescending(gr => gr.Sum(vi => filteredRelativeWeights[vi.Item2]), doubleComparer);
+                    var groupedDataW = dataWithIndexW.GroupBy(vi => vi.Item1, vi => vi, doubleComparer).OrderByDescending(gr => gr.Sum(vi => filteredRelativeWeights[vi.Item2]), doubleComparer);
                     double maxSummedWeight = groupedDataW.First().Sum(vi => filteredRelativeWeights[vi.Item2]);
                     IEnumerable<IGrouping<double, Tuple<double, int>>> topCountGroupsW = groupedDataW.
                         Where(gr => MathBase.EqualValues(gr.Sum(vi => filteredRelativeWeights[vi.Item2]), maxSummedWeight));

@@ -15,7 +15,7 @@ namespace Toolbox.General.Substance
 
         public static void AddUUID(this InputSubstance subst, string uuid)
         {
-            InputSubstanceToIUCLIDSource.AddOrUpdate(subst, invsubsst => uuid, (invsubsst, oldStr) => uuid);
+            InputSubstanceToIUCLIDSource.AddOrUpdate(subst, substance => uuid, (substance, oldStr) => uuid);
         }
 
         public static string GetUUID(this InputSubstance subst)
