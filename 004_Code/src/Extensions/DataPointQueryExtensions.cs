@@ -159,8 +159,8 @@ namespace Toolbox.General.Extensions
 
                 // we have reached an Endpoint, so store path...
                 path.Add(rootNode.Name);
-                foreach (PathTreeNode ept in rootNode.Children)
-                    endpointNames.Add(ept.Name);
+                foreach (PathTreeNode endpointNode in rootNode.Children)
+                    endpointNames.Add(endpointNode.Name);
 
                 hardPath = new RigidPath(path);
             }
@@ -183,9 +183,7 @@ namespace Toolbox.General.Extensions
             var  hardPath    = GetHardPath(query, out List<string> endpointNames);
             Description soft = GetSoftPath(query, endpointNames);
 
-            var position = new Designation(hardPath, soft);
-
-            return position;
+            return new Designation(hardPath, soft);
         }
 
         private static TextQuery CreateTextQuery(IStringMetaData meta)
@@ -285,9 +283,9 @@ namespace Toolbox.General.Extensions
 
                 if (meta.Unit != null) vQuery.Unit = meta.Unit.FullString;
 
-                var data = new ParameterQuery(meta.Name) { Value = vQuery };
+                var parameterQuery = new ParameterQuery(meta.Name) { Value = vQuery };
 
-                query.Descriptors.Add(data);
+                query.Descriptors.Add(parameterQuery);
             }
 
             return query;

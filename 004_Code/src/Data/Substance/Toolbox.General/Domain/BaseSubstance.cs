@@ -89,8 +89,7 @@ namespace Toolbox.General.Substance
         public static Guid ComputeHashGuid(this CityHash hasher, String s)
         {
             var result = hasher.ComputeHash(Encoding.UTF8.GetBytes(s));
-            var guid = new Guid(result);
-            return guid;
+            return new Guid(result);
         }
 
         public static string ComputeHash(this CityHash hasher, StringBuilder sb)
