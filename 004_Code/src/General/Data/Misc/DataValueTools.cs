@@ -52,8 +52,8 @@ namespace Toolbox.General.Data
             if(fromUnit.Family is IRatioFamily)
                 return ((IUnitFamily)destination.QualitativeFamily).BaseUnit;
             
-            IUnitInfo infInfo;
-            if (!fromUnit.ConvertTo(null, destination.QualitativeFamily, out infInfo))
+            IUnitInfo convertedUnit;
+            if (!fromUnit.ConvertTo(null, destination.QualitativeFamily, out convertedUnit))
                 return fromUnit;
 
             return((IUnitFamily)destination.QualitativeFamily).BaseUnit;
@@ -111,9 +111,7 @@ namespace Toolbox.General.Data
             if(!(metaData is IDataMetaData))
                 return "Unknown metadata type?";
 
-            var dataValue = FormatNumericMetaData((IDataMetaData)metaData, fo, allFamiles);
-
-            return dataValue;
+            return FormatNumericMetaData((IDataMetaData)metaData, fo, allFamiles);
         }
 
         #endregion UNITS's FORMATTING
@@ -343,23 +341,23 @@ namespace Toolbox.General.Data
             if (dataPoint == null || !dataPoint.IsValid())
                 return Resource1.Data_InvalidData + ": " + InvalidReason(dataPoint);
             
-            IUnitInfo u;
+            IUnitInfo unit;
 
             //convert to hours first if possible
-            if (!dataPoint.Unit.Family.Unit("h", out u))
+            if (!dataPoint.Unit.Family.Unit("h", out unit))
                 return dataPoint.DataPointText(fo, "", out var _);//could not find unit
 
-            var s = dataPoint.ConvertTo(u) as IData;
-            var value = (s.Value ?? s.MinValue ?? s.MaxValue).Value;
+            var hoursData = dataPoint.ConvertTo(unit);
+            var value = (hoursData.Value ?? hoursData.MinValue ?? hoursData.MaxValue).Value;
 
             //other conversions
 
             if (value < 1)
             {
                 if (value < 1.0 / 60)
-                    dataPoint.Unit.Family.Unit("Seconds", out u);
+                    dataPoint.Unit.Family.Unit("Seconds", out unit);
                 else
-                    dataPoint.Unit.Family.Unit("Minutes", out u);
+                    dataPoint.Unit.Family.Unit("Minutes", out unit);
             }
             //up to 100 hours stay in hours, then convert to days
             else if (value <= 100)
@@ -367,20 +365,20 @@ namespace Toolbox.General.Data
                 //its OK in hours
             }
             else if (value <= (365 * 24))
-                dataPoint.Unit.Family.Unit("Days", out u);
+                dataPoint.Unit.Family.Unit("Days", out unit);
             else
-                dataPoint.Unit.Family.Unit("Years", out u);
+                dataPoint.Unit.Family.Unit("Years", out unit);
 
-            if (u == null)
+            if (unit == null)
                 return dataPoint.DataPointText(fo, "", out var _);//could not find unit
 
-            var r = dataPoint.ConvertTo(u) as IData;
+            var convertedData = dataPoint.ConvertTo(unit);
 
-            if (r == null)
+            if (convertedData == null)
                 return dataPoint.DataPointText(fo, "", out var _);//conversion failed?
 
             //format data point
-            return r.DataPointText(fo, "", out var _);
+            return convertedData.DataPointText(fo, "", out var _);
         }
         
         /// <summary>
@@ -443,12 +441,12 @@ namespace Toolbox.General.Data
         /// <returns>Data string.</returns>
         public static string FormatDouble(double number, int significantDigits = -1, IFormatProvider formatProvider = null)
         {
-            string dataStr;
+            string format;
 
             //explicit number of the significant digits
             if (significantDigits > 0)
             {
-                dataStr = @"G" + significantDigits;
+                format = @"G" + significantDigits;
             }
             else
             {
@@ -459,14 +457,14 @@ namespace Toolbox.General.Data
                 {
                     if (abs < 1e-30)
                     {//real zero
-                        dataStr = @"F2";
+                        format = @"F2";
                     }
                     else if (abs < 0.01)
                     {//numbers very closed to 0
-                        dataStr = @"0.##E0";
+                        format = @"0.##E0";
                     }
                     else
-                        dataStr = abs < 0.1 ? @"F4" : @"F3";
+                        format = abs < 0.1 ? @"F4" : @"F3";
                 }
                 //bigger than 1
                 else
@@ -474,24 +472,24 @@ namespace Toolbox.General.Data
                     //1 - 10
                     if (abs < 10)
                     {
-                        dataStr = @"F2";
+                        format = @"F2";
                     }
                     //10 - 100
                     else if (abs < 100)
                     {
-                        dataStr = @"F1";
+                        format = @"F1";
                     }
                     //100 - 1000
                     else if (abs < 1000)
                     {
-                        dataStr = @"F0";
+                        format = @"F0";
                     }
                     else
-                        dataStr = @"0.##E0";
+                        format = @"0.##E0";
                 }
             }
 
-            return formatProvider != null ? number.ToString(dataStr, formatProvider) : number.ToString(dataStr);
+            return formatProvider != null ? number.ToString(format, formatProvider) : number.ToString(format);
         }
         
         /// <summary>

@@ -8,7 +8,7 @@ namespace Toolbox.General.Data
     {
         protected ToolboxPredictionData() : base() { }
 
-        public ToolboxPredictionData(IToolboxPredictionData other) : base((IData)other)
+        public ToolboxPredictionData(IToolboxPredictionData other) : base(other)
         {
             _containsPrivateData = other.ContainsPrivateData;
         }
