@@ -60,8 +60,8 @@ namespace Toolbox.General.Tools
         {
             if (_familyInvCode != null)
             {
-                var mgc = StructureMapContainer.Container;
-                var fgroup = mgc.GetInstance<IFamilyGroup>();
+                var container = StructureMapContainer.Container;
+                var fgroup = container.GetInstance<IFamilyGroup>();
                 _family = fgroup.FamilyByInvCode(_familyInvCode);
             }
         }

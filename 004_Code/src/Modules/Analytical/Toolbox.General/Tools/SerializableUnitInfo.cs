@@ -48,10 +48,10 @@ namespace Toolbox.General.Tools
         {
             if (transportUnits == null)
                 return null;
-            var mgc = StructureMapContainer.Container;
-            var fgroup = mgc.GetInstance<IFamilyGroup>();
-            var del = transportUnits.Split(Separator);
-            return fgroup.UnitInvCode(del[0], del[1]);
+            var container = StructureMapContainer.Container;
+            var fgroup = container.GetInstance<IFamilyGroup>();
+            var parts = transportUnits.Split(Separator);
+            return fgroup.UnitInvCode(parts[0], parts[1]);
         }
 
         public static string SerializeUnit(IUnitInfo unit)
