@@ -98,8 +98,7 @@ namespace Toolbox.General.Metadata
             var commonStringDescription = StringDescription.Values.Where(myS => other.StringDescription.Values.Any(x => x.Equals(myS)));
             var commonNumericalDescription = ValueDescription.Values.Where(myN => other.ValueDescription.Values.Any(x => x.Equals(myN)));
 
-            var res = new Description(commonStringDescription, commonNumericalDescription);
-            return res;
+            return new Description(commonStringDescription, commonNumericalDescription);
         }
 
 
@@ -108,8 +107,7 @@ namespace Toolbox.General.Metadata
             var myCoverdStr = StringDescription.Values.Where(myStr => other.StringDescription.Values.Any(myStr.Cover));
             var myCovered = ValueDescription.Values.Where(myN => other.ValueDescription.Values.Any(myN.Cover));
 
-            var res = new Description(myCoverdStr, myCovered);
-            return res;
+            return new Description(myCoverdStr, myCovered);
         }
 
         public bool Covers(IDescription other)
@@ -121,7 +119,7 @@ namespace Toolbox.General.Metadata
                 return false;
             //alles uit onder Cover I moet terug te vinden zijn
             return other.StringDescription.Values.All(otherStrMd => StringDescription.Values.Any(myStr => myStr.Cover(otherStrMd)))
-                   && other.ValueDescription.Values.All(otherDataMd => ValueDescription.Values.Any(myStr => myStr.Cover(otherDataMd)));
+                   && other.ValueDescription.Values.All(otherDataMd => ValueDescription.Values.Any(myData => myData.Cover(otherDataMd)));
         }
 
         public bool Satisfied(IDescription other)
@@ -148,10 +146,10 @@ namespace Toolbox.General.Metadata
             if (otherNumMetadata.Count > myNumMetadata.Count)
                 return false;
 
-            if (otherStrMetadata.Any(myStr => !myStringMetadata.Any(x => x.Equals(myStr))))
+            if (otherStrMetadata.Any(otherStr => !myStringMetadata.Any(x => x.Equals(otherStr))))
                 return false;
 
-            if (otherNumMetadata.Any(myStr => !myNumMetadata.Any(x => x.Equals(myStr))))
+            if (otherNumMetadata.Any(otherNum => !myNumMetadata.Any(x => x.Equals(otherNum))))
                 return false;
             return true;
         }
@@ -215,8 +213,8 @@ namespace Toolbox.General.Metadata
             if (_persistNumMetaData != null)
             {
                 _dataMetaData = CreateNumMdDic();
-                foreach (MeasuredData metadataText in _persistNumMetaData)
-                    _dataMetaData.Add(metadataText.Name, metadataText);
+                foreach (MeasuredData numMd in _persistNumMetaData)
+                    _dataMetaData.Add(numMd.Name, numMd);
             }
         }
 
