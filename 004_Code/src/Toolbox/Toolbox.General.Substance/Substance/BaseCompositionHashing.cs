@@ -33,8 +33,7 @@ namespace Toolbox.General.Substance.Connectivity
 
             //hash the data
             var hashProvider = new CityHash(128);
-            var hashGuid = hashProvider.ComputeHashGuid(stringToHash.ToString());
-            return hashGuid;
+            return hashProvider.ComputeHashGuid(stringToHash.ToString());
         }
 
         public virtual void FillKeyData(StringBuilder sbuilder, Func<BaseSubstance, string> structKeySelector)
