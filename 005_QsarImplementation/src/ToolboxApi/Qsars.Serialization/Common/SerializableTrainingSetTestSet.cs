@@ -319,8 +319,8 @@ namespace RENDALOR.Toolbox.Qsars.Serialization.Common
 
             
             string cas = this.Cas?.Replace("-", string.Empty);
-            if (!RENDALOR.Tools.IDNumbers.CasNumber.TryParse(cas, out int castest))
-                castest = 0;
+            if (!RENDALOR.Tools.IDNumbers.CasNumber.TryParse(cas, out int casNumber))
+                casNumber = 0;
 
             for (int endpointIdx = 0; endpointIdx < EndpointData.DataList.Count; endpointIdx++)
             {
@@ -330,9 +330,9 @@ namespace RENDALOR.Toolbox.Qsars.Serialization.Common
                 {
                     var descriptorsDataValueList = CalculatorsData[descriptorIdx];
                     IEnumerable<TbDescribedData> descriptors = descriptorsDataValueList.DataList.Select(
-                        xv => new TbDescribedData(new TbData(xv.ToTbScalarData()), null));
+                        dataValue => new TbDescribedData(new TbData(dataValue.ToTbScalarData()), null));
 
-                    ret.Add(new ChemicalWithData(castest,this.ChemNames,this.Smiles,descriptors.ToArray(), endpoint));
+                    ret.Add(new ChemicalWithData(casNumber,this.ChemNames,this.Smiles,descriptors.ToArray(), endpoint));
                 }
                 
                 
