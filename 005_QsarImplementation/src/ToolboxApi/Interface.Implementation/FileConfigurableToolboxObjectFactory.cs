@@ -34,9 +34,9 @@ namespace RENDALOR.Toolbox
                     if (!r.ReadToDescendant("PluginConfigHeader"))
                         return false;
 
-                    DataContractSerializer cerealizer = new DataContractSerializer(typeof(PluginConfigHeader), "PluginConfigHeader", r.NamespaceURI);
+                    DataContractSerializer serializer = new DataContractSerializer(typeof(PluginConfigHeader), "PluginConfigHeader", r.NamespaceURI);
 
-                    header = (PluginConfigHeader)cerealizer.ReadObject(r);
+                    header = (PluginConfigHeader)serializer.ReadObject(r);
 
                     return true;
                 }

@@ -16,7 +16,7 @@ namespace Toolbox.General.Reporting
 
         bool IsUserCreated { get; }
 
-        InformationAggregatoin Aggregatiоn { get; }
+        InformationAggregatoin Aggregation { get; }
 
         string ReportProcessor { get; }
 
