@@ -99,6 +99,7 @@ namespace Toolbox.Tests.General
       Assert.Same(high, max);
       Assert.False(ToolboxGeneralDataTools.GetConsistentScalarMinMax(new IScalarData[0], out min, out max));
       Assert.Throws<InvalidOperationException>(() => ToolboxGeneralDataTools.GetConsistentScalarMinMax(new IScalarData[] { low, Data(1000, "mg/L") }, out min, out max));
+      Assert.False(ToolboxGeneralDataTools.DataHasValue(new ScalarData(5, null)));
     }
 
     [Theory]

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Toolbox.Declarations.Data;
 using Toolbox.General.Data;
 using Toolbox.General.Helper;
@@ -66,6 +67,7 @@ namespace Toolbox.Tests.General
       Assert.False(Make("Algae", Hours(null, 24, 96)).Satisfied(narrowWithSex));
       Assert.Equal(2, broad.Coverage(narrow).MetaDataCount);
       Assert.True(narrow.Coverage(broad).IsEmpty());
+      Assert.False(new MeasuredData().Cover(new MeasuredData("Duration", Hours(48))));
     }
 
     [Fact]
@@ -80,6 +82,8 @@ namespace Toolbox.Tests.General
       Assert.Equal("Species=Fish#Duration=48 h", d1.Intersect(d2).ToString());
       Assert.True(d1.Equals(new Description(d2.Intersect(d1))));
       Assert.False(d1.Equals(d2));
+      Assert.Contains(new MeasuredData("duration", Hours(48)), new HashSet<IDataMetaData> { new MeasuredData("Duration", Hours(48)), new MeasuredData() });
+      Assert.Equal(7, ((Duration)new Duration(new MeasuredData("Duration", Hours(48))) { Id = 7 }.Clone()).Id);
     }
 
     [Fact]

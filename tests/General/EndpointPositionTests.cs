@@ -84,9 +84,11 @@ namespace Toolbox.Tests.General
     }
 
     [Fact]
-    public void Ref17TokenWithoutSingleColonIsRejected()
+    public void Ref17TokenWithoutColonIsRejectedAndAValueKeepsItsColons()
     {
-      Assert.Throws<InvalidOperationException>(() => DesignationHelper.FromREF17("A#[s]Time:12:00"));
+      var position = new Designation("A", new Dictionary<string, string> { { "Time", "12:00" } });
+      Assert.True(DesignationHelper.FromREF17(position.ToREF17()).Equals(position));
+      Assert.Throws<InvalidOperationException>(() => DesignationHelper.FromREF17("A#[s]Time"));
     }
 
     [Fact]

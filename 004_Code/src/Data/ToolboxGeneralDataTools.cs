@@ -385,6 +385,8 @@ namespace Toolbox.General.Data
 
         public static bool DataHasValue(IScalarData data)
         {
+            if (data.Unit == null)
+                return false;
             IQualitativeFamily family = data.Unit.Family as IQualitativeFamily;
             if (family != null)
                 return data.Unit != null;

@@ -134,7 +134,7 @@ namespace Toolbox.General.Helper
         
         
 
-        string[] pDefinition = token.Split(new char[] {':'});
+        string[] pDefinition = token.Split(new char[] {':'}, 2);
         if (pDefinition.Length!=2) throw new InvalidOperationException();
         key = pDefinition[0];
         value = pDefinition[1];

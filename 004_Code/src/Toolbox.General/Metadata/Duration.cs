@@ -28,7 +28,7 @@ namespace Toolbox.General.Metadata
 
         public override object Clone()
         {
-            return new Duration(this);
+            return new Duration(this) { Id = Id };
         }
     }
 }

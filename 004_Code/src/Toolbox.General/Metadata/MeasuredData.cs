@@ -82,7 +82,7 @@ namespace Toolbox.General.Metadata
 
         public bool Cover(IDataMetaData other)
         {
-            return Name.Equals(other.Name, StringComparison.InvariantCultureIgnoreCase) && ToolboxGeneralDataTools.RangeContains(this, other);
+            return String.Equals(Name, other.Name, StringComparison.InvariantCultureIgnoreCase) && ToolboxGeneralDataTools.RangeContains(this, other);
         }
 
         #endregion
@@ -110,7 +110,7 @@ namespace Toolbox.General.Metadata
 
         public override int GetHashCode()
         {
-            return Parameter.GetHashCode();
+            return Parameter == null ? 0 : StringComparer.InvariantCultureIgnoreCase.GetHashCode(Parameter);
         }
     }
 }
