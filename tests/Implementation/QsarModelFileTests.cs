@@ -189,9 +189,9 @@ namespace Toolbox.Tests.Implementation
         + "<R2>0.81</R2><LOF>0.4</LOF><Fisher_tab>4.2</Fisher_tab><s>0.3</s><Sdev>9</Sdev></Statistic>");
 
       Assert.Equal(new int?[] { 25, null, 5, null }, new[] { stats.TrainingSetCount, stats.TrainingSetDataCount, stats.TestSetCount, stats.TestSetDataCount });
-      Assert.Equal(new double?[] { 0.81, 0.4, 4.2, 0.3, null }, new[] { stats.R2, stats.Lof, stats.FisherThreshold, stats.S, stats.Sdev });
+      Assert.Equal(new double?[] { 0.81, 0.4, 4.2, 0.3, 9 }, new[] { stats.R2, stats.Lof, stats.FisherThreshold, stats.S, stats.Sdev });
       Assert.EndsWith("\"><TrainingSetCount>25</TrainingSetCount><TestSetCount>5</TestSetCount>"
-        + "<R2>0.81</R2><LOF>0.4</LOF><Fisher_tab>4.2</Fisher_tab><s>0.3</s></Statistic>", Write(stats));
+        + "<R2>0.81</R2><LOF>0.4</LOF><Fisher_tab>4.2</Fisher_tab><s>0.3</s><Sdev>9</Sdev></Statistic>", Write(stats));
     }
   }
 }

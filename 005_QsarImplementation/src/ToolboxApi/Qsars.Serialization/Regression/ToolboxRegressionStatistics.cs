@@ -112,6 +112,7 @@ namespace RENDALOR.Toolbox.Qsars.Serialization.Regression
         /// <value>
         /// The sdev.
         /// </value>
+        [DataMember(EmitDefaultValue = false, Order = 11, Name = "Sdev")]
         public double? Sdev { get; set; }
     }
 }
