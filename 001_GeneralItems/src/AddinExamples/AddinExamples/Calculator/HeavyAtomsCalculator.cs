@@ -55,6 +55,8 @@ namespace AddinExamplesGeneral
                 if (c == '[')
                 {
                     int end = smiles.IndexOf(']', i);
+                    if (end < 0)
+                        return new ScalarData(null, Unit);
                     string atom = smiles.Substring(i + 1, end - i - 1).TrimStart('0', '1', '2', '3', '4', '5', '6', '7', '8', '9');
                     bool hydrogen = atom.StartsWith("H") && (atom.Length == 1 || !char.IsLower(atom[1]));
                     if (!hydrogen)
